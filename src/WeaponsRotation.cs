@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WeaponsRotation : MonoBehaviour
+{
+	public bool Buy;
+}
