@@ -555,6 +555,7 @@ public class MainMenue : MonoBehaviour
 		else if (cost == 4.99f) 
 		{
 			PlayerPrefs.SetInt ("LevelCompletes",15);
+			PlayerPrefs.SetInt ("UnLockAllLevels", 1);
 			if (PlayerPrefs.GetInt ("LevelCompletes") >= 15) 
 			{
 				UnLockAllLevelsButton.SetActive (false);
@@ -854,6 +855,7 @@ public class MainMenue : MonoBehaviour
 	}
 	public void BackGamePromtionsFunc()
 	{
+		GamePromotionPanel.SetActive (false);
 	}
 
 	//WeaponLockFunc
