@@ -303,6 +303,7 @@ public class MainMenue : MonoBehaviour
 			if (LevelManagerPanel.activeSelf) 
 			{
 				InAppPanel.SetActive (false);
+				InappBackBool = false;
 			}
 		}
 		if (Index == "StorePanelBack") 
@@ -521,7 +522,7 @@ public class MainMenue : MonoBehaviour
 
 	public void CoinsTextFunc()
 	{
-		Coins = PlayerPrefs.GetInt ("PlayerCoins");
+		Coins = PlayerPrefs.GetInt ("PlayerCoins", 200);
 		foreach (Text coins in CoinsText) 
 		{
 			coins.text = Coins + ""; 
