@@ -27,10 +27,7 @@ public class AdsManager : MonoBehaviour
 	}
 	public void ShowInterstitialUnityAdd()
 	{
-		if (Advertisement.IsReady ("video")) 
-		{
-			Advertisement.Show ("video");
-		}
+		ShowUnityAdmob ();
 	}
 	//RewardedAd
 	public void ShowUnityAdd()
