@@ -322,7 +322,7 @@ public class MainMenue : MonoBehaviour
 			{
 				DonotEnoughCoinsPanel.SetActive (false);
 				StorePanel.SetActive (false);
-				MonoBehaviour.print ("hello");
+				print ("hello");
 				InappBackBool = false;
 			}
 			
@@ -699,12 +699,12 @@ public class MainMenue : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Shield") == 1) 
 		{
 			WeaponLocks [7].SetActive (false);
-			MonoBehaviour.print ("shield unlock");
+			print ("shield unlock");
 		}
 		if (PlayerPrefs.GetInt ("Map") == 1) 
 		{
 			WeaponLocks [8].SetActive (false);
-			MonoBehaviour.print ("map unlock");
+			print ("map unlock");
 		}
 		if (PlayerPrefs.GetInt ("Zoom") == 1) 
 		{
