@@ -376,7 +376,7 @@ public class MainMenue : MonoBehaviour
 		}
 		if (Index == 3) 
 		{
-			if ((WeaponsArray [WeaponIndex].gameObject.name == "M1911") && WeaponPrices [WeaponIndex] <= Coins) 
+			if ((WeaponsArray [WeaponIndex].name == "M1911") && WeaponPrices [WeaponIndex] <= Coins) 
 			{
 				if (!WeaponsArray [WeaponIndex].GetComponent<WeaponsRotation> ().Buy) 
 				{
@@ -387,7 +387,7 @@ public class MainMenue : MonoBehaviour
 				} 
 
 			} 
-			else if ((WeaponsArray [WeaponIndex].gameObject.name == "Shotgun") && WeaponPrices [WeaponIndex] <= Coins) 
+			else if ((WeaponsArray [WeaponIndex].name == "Shotgun") && WeaponPrices [WeaponIndex] <= Coins) 
 			{
 				if (!WeaponsArray [WeaponIndex].GetComponent<WeaponsRotation> ().Buy) 
 				{
@@ -397,7 +397,7 @@ public class MainMenue : MonoBehaviour
 					WeaponBuyFunc ();
 				} 
 			} 
-			else if ((WeaponsArray [WeaponIndex].gameObject.name == "MP5") && WeaponPrices [WeaponIndex] <= Coins) 
+			else if ((WeaponsArray [WeaponIndex].name == "MP5") && WeaponPrices [WeaponIndex] <= Coins) 
 			{
 				if (!WeaponsArray [WeaponIndex].GetComponent<WeaponsRotation> ().Buy) 
 				{
@@ -407,7 +407,7 @@ public class MainMenue : MonoBehaviour
 					WeaponBuyFunc ();
 				} 
 			} 
-			else if ((WeaponsArray [WeaponIndex].gameObject.name == "AK47") && WeaponPrices [WeaponIndex] <= Coins) 
+			else if ((WeaponsArray [WeaponIndex].name == "AK47") && WeaponPrices [WeaponIndex] <= Coins) 
 			{
 				if (!WeaponsArray [WeaponIndex].GetComponent<WeaponsRotation> ().Buy) 
 				{
@@ -417,7 +417,7 @@ public class MainMenue : MonoBehaviour
 					WeaponBuyFunc ();
 				} 
 			} 
-			else if ((WeaponsArray [WeaponIndex].gameObject.name == "M4") && WeaponPrices [WeaponIndex] <= Coins) 
+			else if ((WeaponsArray [WeaponIndex].name == "M4") && WeaponPrices [WeaponIndex] <= Coins) 
 			{
 				if (!WeaponsArray [WeaponIndex].GetComponent<WeaponsRotation> ().Buy) 
 				{
@@ -427,7 +427,7 @@ public class MainMenue : MonoBehaviour
 					WeaponBuyFunc ();
 				} 
 			} 
-			else if ((WeaponsArray [WeaponIndex].gameObject.name == "Sniper") && WeaponPrices [WeaponIndex] <= Coins) 
+			else if ((WeaponsArray [WeaponIndex].name == "Sniper") && WeaponPrices [WeaponIndex] <= Coins) 
 			{
 				if (!WeaponsArray [WeaponIndex].GetComponent<WeaponsRotation> ().Buy) 
 				{
@@ -437,7 +437,7 @@ public class MainMenue : MonoBehaviour
 					WeaponBuyFunc ();
 				} 
 			} 
-			else if ((WeaponsArray [WeaponIndex].gameObject.name == "Frag Grenade") && WeaponPrices [WeaponIndex] <= Coins) 
+			else if ((WeaponsArray [WeaponIndex].name == "Frag Grenade") && WeaponPrices [WeaponIndex] <= Coins) 
 			{
 				if (!WeaponsArray [WeaponIndex].GetComponent<WeaponsRotation> ().Buy) 
 				{
@@ -453,7 +453,7 @@ public class MainMenue : MonoBehaviour
 			}
 		
 		}
-		if (WeaponsArray [WeaponIndex].gameObject.name == "M1911" || WeaponsArray [WeaponIndex].gameObject.name == "AK47") 
+		if (WeaponsArray [WeaponIndex].name == "M1911" || WeaponsArray [WeaponIndex].name == "AK47") 
 		{
 			FreeImage.SetActive (true);
 		} 
@@ -462,7 +462,7 @@ public class MainMenue : MonoBehaviour
 			FreeImage.SetActive (false);
 		}
 		
-		WeaponNameText.text = WeaponsArray [WeaponIndex].gameObject.name+"";
+		WeaponNameText.text = WeaponsArray [WeaponIndex].name;
 		WeaponsArray [WeaponIndex].SetActive (true);
 
 
@@ -635,7 +635,7 @@ public class MainMenue : MonoBehaviour
 	public void EquipedWeaponsFunc(int Index)
 	{
 		SoundMusicAudioSource [1].PlayOneShot (SoundMusicAudioClip[1]);
-		PlayerPrefs.SetString("CurrentWeapon" , AllWeapons[Index].gameObject.name);
+		PlayerPrefs.SetString("CurrentWeapon" , AllWeapons[Index].name);
 	}
 	//StoreUnEquipedPanelFunc
 	public void StoreUnEquipedPanelFunc()
@@ -653,7 +653,7 @@ public class MainMenue : MonoBehaviour
 		PlayerPrefs.SetInt ("M1911", 0);
 		LevelLocks[0].SetActive (false);
 		PlayerPrefs.SetInt ("AK47" , 0);
-		PlayerPrefs.SetString ("CurrentWeapon" , AllWeapons[3].gameObject.name);
+		PlayerPrefs.SetString ("CurrentWeapon" , AllWeapons[3].name);
 	}
 
 	public void GameCurrentStatusFunc()

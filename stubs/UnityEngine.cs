@@ -24,8 +24,6 @@ namespace UnityEngine
 
 		public bool activeSelf { get; private set; } = true;
 
-		public GameObject gameObject => this;
-
 		public void SetActive (bool value)
 		{
 			activeSelf = value;
