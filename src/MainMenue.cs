@@ -818,9 +818,7 @@ public class MainMenue : MonoBehaviour
 			{
 				if (Advertisement.IsReady ()) {	
 
-					int value = PlayerPrefs.GetInt ("CountUnityVideo");
-					value++;
-					PlayerPrefs.SetInt ("CountUnityVideo", value);
+					PlayerPrefs.SetInt ("CountUnityVideo", PlayerPrefs.GetInt ("CountUnityVideo") + 1);
 
 
 					AdsManager.Instance.ShowUnityAdmob ();
